@@ -1,0 +1,17 @@
+// Stand-in for the UnityScript runtime library (UnityScript.Lang) that the converted scripts call.
+using System;
+using System.Globalization;
+
+namespace UnityScript.Lang
+{
+    public static class UnityBuiltins
+    {
+        public static float parseFloat(string value) =>
+            float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN;
+    }
+
+    public static class Extensions
+    {
+        public static int get_length(Array array) => array.Length;
+    }
+}

@@ -1,0 +1,251 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each job driven through the scenes that the start builds, by frames and taps as a user gives them.
+public class GameTests : IDisposable
+{
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    public GameTests()
+    {
+        Engine.PrefsFile = Path.Combine(Path.GetTempPath(), "game_tests_prefs.txt");
+        File.Delete(Engine.PrefsFile);
+        Application.targetFrameRate = 0;
+        Console.SetOut(output);
+        Scenes.Register();
+    }
+
+    public void Dispose() => Console.SetOut(console);
+
+    static void Wait(int frames)
+    {
+        for (; frames > 0; frames--) Engine.Frame();
+    }
+
+    static bool Drawn(string what) => Engine.Draws.Exists(d => d.what == what);
+
+    static start_s Start() => GameObject.Find("start").GetComponent("start_s") as start_s;
+
+    // scene1 past its loading screen: play has started.
+    static start_s Play()
+    {
+        Engine.LoadScene("scene1");
+        Wait(5);
+        Engine.Tap(540, 960);
+        return Start();
+    }
+
+    static void Block(start_s start, int column, int row, int index)
+    {
+        var block = (GameObject)UnityEngine.Object.Instantiate(start.block, new Vector3(column * 0.8f, row * 0.8f, 0), Quaternion.Euler(0, 0, 0));
+        (block.GetComponent("block_s") as block_s).index = index;
+        start.all_blocks[column, row] = block;
+    }
+
+    static int[] FallingColours() => GameObject.FindGameObjectsWithTag("all_blocks")
+        .OrderBy(b => b.transform.position.y).Select(b => (b.GetComponent("block_s") as block_s).index).ToArray();
+
+    // A column of alternating colours up to row 11: the next triple lands in the spawn row.
+    static start_s EndGame()
+    {
+        var start = Play();
+        for (int row = 0; row < 12; row++) Block(start, 2, row, row % 2);
+        start.interval = 1;
+        Wait(150);
+        return start;
+    }
+
+    [Fact]
+    public void J1_background_covers_the_screen()
+    {
+        Engine.LoadScene("menu");
+        Wait(1);
+        Assert.Contains(("back_image", new Rect(0, 0, 1080, 1920)), Engine.Draws);
+    }
+
+    [Fact]
+    public void J2_credits_are_drawn()
+    {
+        Engine.LoadScene("menu");
+        Wait(1);
+        Assert.True(Drawn("Music: Sample Composer"));
+    }
+
+    [Fact]
+    public void J3_music_switch_stores_and_toggles_music()
+    {
+        Engine.LoadScene("menu");
+        Wait(11);
+        Assert.Equal("1", PlayerPrefs.GetString("music"));
+        Assert.Contains("button_music plays mus1", output.ToString());
+        Engine.Tap(100, 1750);
+        Assert.Equal("0", PlayerPrefs.GetString("music"));
+        Assert.Contains("button_music stops", output.ToString());
+        Engine.Tap(100, 1750);
+        Assert.Equal("1", PlayerPrefs.GetString("music"));
+        Engine.Tap(100, 1750);
+        Engine.LoadScene("menu");
+        Wait(1);
+        Assert.Equal("0", PlayerPrefs.GetString("music"));
+        Assert.True(Drawn("image_off"));
+    }
+
+    [Fact]
+    public void J4_play_loads_scene1_under_the_loading_overlay()
+    {
+        Engine.LoadScene("menu");
+        Wait(5);
+        Engine.Tap(540, 1300);
+        Assert.True(Drawn("loading_back"));
+        Assert.NotNull(GameObject.Find("start"));
+    }
+
+    [Fact]
+    public void J5_menu_sets_the_frame_rate()
+    {
+        Engine.LoadScene("menu");
+        Wait(1);
+        Assert.Equal(30, Application.targetFrameRate);
+    }
+
+    [Fact]
+    public void J6_loading_screen_gives_way_to_play_on_a_tap()
+    {
+        PlayerPrefs.SetString("music", "1");
+        Engine.LoadScene("scene1");
+        Wait(1);
+        Assert.True(Drawn("loading_back") && Drawn("loading_text"));
+        Wait(4);
+        Assert.True(Drawn("loading_continue"));
+        Assert.Matches("start plays mus[123]", output.ToString());
+        Engine.Tap(540, 960);
+        Wait(1);
+        Assert.False(Drawn("loading_back"));
+    }
+
+    [Fact]
+    public void J7_triples_spawn_fall_and_land()
+    {
+        var start = Play();
+        Wait(13);
+        var triple = GameObject.Find("triple_block(Clone)");
+        Assert.Equal(new Vector3(1.6f, 11.2f, 0), triple.transform.position);
+        Wait(60);
+        Assert.Equal(10.4f, triple.transform.position.y, 3);
+        start.interval = 1;
+        Wait(14);
+        Assert.NotNull(start.all_blocks[2, 0]);
+        Assert.NotNull(start.all_blocks[2, 2]);
+    }
+
+    [Fact]
+    public void J8_buttons_move_and_turn_the_triple()
+    {
+        Play();
+        Wait(13);
+        Assert.Contains(("turn_image", new Rect(360, 1728, 360, 192)), Engine.Draws);
+        var triple = GameObject.Find("triple_block(Clone)");
+        Engine.Tap(180, 1850);
+        Assert.Equal(0.8f, triple.transform.position.x, 3);
+        Engine.Tap(900, 1850);
+        Engine.Tap(900, 1850);
+        Assert.Equal(2.4f, triple.transform.position.x, 3);
+        int[] colours = FallingColours();
+        Engine.Tap(540, 1850);
+        Assert.Equal(new[] { colours[2], colours[0], colours[1] }, FallingColours());
+    }
+
+    [Fact]
+    public void J9_a_run_of_three_is_cleared_and_scored_and_the_block_above_falls()
+    {
+        PlayerPrefs.SetString("music", "1");
+        var start = Play();
+        Block(start, 0, 0, 0);
+        Block(start, 1, 0, 0);
+        Block(start, 2, 0, 0);
+        Block(start, 0, 1, 1);
+        Wait(12);
+        Assert.Equal(3, start.score);
+        Assert.Equal(3, start.speed_up);
+        Assert.Null(start.all_blocks[1, 0]);
+        Assert.Equal(1, (start.all_blocks[0, 0].GetComponent("block_s") as block_s).index);
+        Wait(14);
+        Assert.Contains(Engine.Objects, g => g.name == "sound_exp(Clone)");
+    }
+
+    [Fact]
+    public void J10_score_is_drawn_at_the_top_right()
+    {
+        Play();
+        Wait(1);
+        Assert.Contains(Engine.Draws, d => d.what == "score_border" && d.rect.x > 700 && d.rect.y == 0);
+        Assert.Contains(Engine.Draws, d => d.what == "0" && d.rect.x > 700 && d.rect.y == 0);
+    }
+
+    [Fact]
+    public void J11_speed_up_shortens_the_interval_and_changes_the_scenery()
+    {
+        var start = Play();
+        start.speed_up = 36;
+        Wait(1);
+        Assert.Equal(56, start.interval);
+        start.speed_up = 21;
+        Wait(1);
+        Assert.Equal("sky2_mat", GameObject.Find("Plane_sky").GetComponent<Renderer>().material.name);
+        Assert.Equal("back2_mat", GameObject.Find("Plane_back").GetComponent<Renderer>().material.name);
+        Assert.Equal("block5_mat", GameObject.Find("sphere_right").GetComponent<Renderer>().material.name);
+    }
+
+    [Fact]
+    public void J12_spheres_turn_and_the_sky_scrolls()
+    {
+        Engine.LoadScene("scene1");
+        Wait(10);
+        Assert.Equal(MathF.Sin(15 * MathF.PI / 180), GameObject.Find("sphere_left").transform.rotation.z, 3);
+        Assert.Equal(0.002f, GameObject.Find("Plane_sky").GetComponent<Renderer>().material.mainTextureOffset.x, 4);
+    }
+
+    [Fact]
+    public void J13_a_stack_in_the_spawn_row_ends_the_game()
+    {
+        var start = EndGame();
+        Assert.Equal(0, start.gameplay);
+        Assert.Contains("ad banner shown", output.ToString());
+        Assert.NotEqual(0, GameObject.Find("camera").transform.rotation.y);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("all_blocks"));
+        foreach (string button in new[] { "gui_eff", "submit_button", "rateme_button", "menu_button", "again_button" })
+            Assert.NotNull(GameObject.Find(button + "(Clone)"));
+        Assert.Null(GameObject.Find("menu_button"));
+        Assert.True(Drawn("score: 0\n .: Beginner rank...not good! :."));
+    }
+
+    [Fact]
+    public void J14_frame_rate_check_rises_at_23_fps_and_falls_below()
+    {
+        Engine.LoadScene("scene1");
+        Wait(20);
+        var fps = GameObject.Find("fps").GetComponent("fps_s") as fps_s;
+        float high = fps.fps_verefy;
+        Assert.True(high > 0);
+        Application.targetFrameRate = 20;
+        Wait(20);
+        Assert.True(fps.fps_verefy < high);
+    }
+
+    [Fact]
+    public void J15_submit_sends_the_score_to_the_leaderboard()
+    {
+        EndGame();
+        Wait(1);
+        Engine.Tap(540, 700);
+        Assert.Contains("leaderboard connected", output.ToString());
+        Assert.Contains("leaderboard: 0", output.ToString());
+        Assert.True(Drawn("leaderboard_text"));
+    }
+}
