@@ -118,7 +118,7 @@ public class GameTests : SceneTest
         Assert.Equal(3, start.score);
         Assert.Equal(3, start.speed_up);
         Assert.Null(start.all_blocks[1, 0]);
-        Assert.Equal(1, (start.all_blocks[0, 0].GetComponent("block_s") as block_s).index);
+        Assert.Equal(1, Colour(start, 0, 0));
         Wait(14);
         Assert.Contains(Engine.Objects, g => g.name == "sound_exp(Clone)");
     }

@@ -5,8 +5,6 @@ using Xunit;
 // The rules, branches and error paths that the jobs rest on.
 public class RuleTests : SceneTest
 {
-    static int Colour(start_s start, int column, int row) => (start.all_blocks[column, row].GetComponent("block_s") as block_s).index;
-
     [Fact]
     public void Scans_clear_runs_of_three_in_rows_columns_and_both_diagonals_but_not_of_two()
     {

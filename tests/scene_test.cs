@@ -58,6 +58,8 @@ public abstract class SceneTest : IDisposable
         return start;
     }
 
+    protected static int Colour(start_s start, int column, int row) => (start.all_blocks[column, row].GetComponent("block_s") as block_s).index;
+
     protected static int[] FallingColours() => GameObject.FindGameObjectsWithTag("all_blocks")
         .OrderBy(b => b.transform.position.y).Select(b => (b.GetComponent("block_s") as block_s).index).ToArray();
 
