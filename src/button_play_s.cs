@@ -79,6 +79,7 @@ public class button_play_s : MonoBehaviour
             }
             mouse_x = UnityEngine.Input.mousePosition.x;
             mouse_y = UnityEngine.Screen.height-UnityEngine.Input.mousePosition.y;
+            scale = 1;
             // Only touch 0 is checked for Began before activate is set. After that, every touch is
             // tested against the mask.
             if(UnityEngine.Input.touchCount > 0)

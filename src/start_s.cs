@@ -39,6 +39,7 @@ public class start_s : MonoBehaviour {
 	public int interval=60;
 	public int score;
 	public int speed_up;
+	private int speed_up_step;
 	private GameObject my_camera;
 	public GameObject test;
 	private gui_s gui_s;
@@ -492,14 +493,15 @@ public class start_s : MonoBehaviour {
 					}
 				}
 			}
-			// While interval is above 8, each step past 35 speed-up points cuts it by 4. The
-			// scenery flags are reset at the same time. After that, each step past 60 cuts it by
-			// 1, down to a minimum of 2.
+			// While interval is above 8, each step of more than 35 speed-up points since the last
+			// cut cuts it by 4. The scenery flags are reset at the same time. After that, each step
+			// of more than 60 points cuts it by 1, down to a minimum of 2. speed_up itself keeps
+			// rising, for the scenery stages below.
 			if (interval>8)
 			{
-				if (speed_up>35)
+				if (speed_up-speed_up_step>35)
 				{
-					speed_up=0;
+					speed_up_step=speed_up;
 					if (interval>8)	interval-=4;
 					i=0;
 					for (; i<6; i++)
@@ -510,9 +512,9 @@ public class start_s : MonoBehaviour {
 			}
 			else
 			{
-				if (speed_up>60)
+				if (speed_up-speed_up_step>60)
 				{
-					speed_up=0;
+					speed_up_step=speed_up;
 					if (interval>2)	interval--;
 				}
 			}

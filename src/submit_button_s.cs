@@ -110,9 +110,9 @@ public class submit_button_s : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.color = new Color(1,1,1,1);
-        // Shrinks everything drawn after this to 90% around the button centre, so the label under
-        // the button is scaled too.
-        GUIUtility.ScaleAroundPivot(new Vector2(0.9f,0.9f),new Vector2(x+width/2,y+height/2));
+        // Shrinks everything drawn after this to 90% around the button centre, times the press
+        // scale from Update, so the label under the button is scaled too.
+        GUIUtility.ScaleAroundPivot(new Vector2(scale*0.9f,scale*0.9f),new Vector2(x+width/2,y+height/2));
         GUI.DrawTexture(new Rect(x,y,width,height),image);
         if(leaderboard_alpha==1)
 {

@@ -144,6 +144,12 @@ public class GameTests : SceneTest
         Assert.Equal("sky2_mat", GameObject.Find("Plane_sky").GetComponent<Renderer>().material.name);
         Assert.Equal("back2_mat", GameObject.Find("Plane_back").GetComponent<Renderer>().material.name);
         Assert.Equal("block5_mat", GameObject.Find("sphere_right").GetComponent<Renderer>().material.name);
+        for (int cleared = 0; cleared < 75; cleared++)
+        {
+            start.speed_up++;
+            Wait(1);
+        }
+        Assert.Equal("sky3_mat", GameObject.Find("Plane_sky").GetComponent<Renderer>().material.name);
     }
 
     [Fact]

@@ -100,7 +100,7 @@ public class RuleTests : SceneTest
         start.speed_up = 20;
         Wait(1);
         Assert.Equal("sky1_mat", GameObject.Find("Plane_sky").GetComponent<Renderer>().material.name);
-        foreach (var (interval, speedUp, after) in new[] { (60, 35, 60), (9, 36, 5), (5, 60, 5), (5, 61, 4) })
+        foreach (var (interval, speedUp, after) in new[] { (60, 35, 60), (9, 36, 5), (5, 96, 5), (5, 97, 4) })
         {
             start.interval = interval;
             start.speed_up = speedUp;
