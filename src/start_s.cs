@@ -9,9 +9,9 @@ public class start_s : MonoBehaviour {
 	/// Grid is indexed [column, row]: 6 columns by 18 rows. The match scans read all_blocks and
 	/// never this array.
 	/// </summary>
-	public int[,] grid=new int[(6),(18)];
+	public int[,] grid=new int[6,18];
 	private block_s my_block_s;
-	public GameObject[,] all_blocks=new GameObject[(6),(18)];
+	public GameObject[,] all_blocks=new GameObject[6,18];
 	private int k;
 	private int count;
 	private int curr_index;
@@ -19,12 +19,12 @@ public class start_s : MonoBehaviour {
 	/// Holds the current run of same-index blocks while a scan line is walked. The reset loops
 	/// clear only the first 10 slots, and the copy loops read 15.
 	/// </summary>
-	private GameObject[] count_arr=new GameObject[(15)];
+	private GameObject[] count_arr=new GameObject[15];
 	/// <summary>
 	/// Collects every block to clear in one verify pass. A block on two matching lines is added
 	/// once per line.
 	/// </summary>
-	private GameObject[] for_del=new GameObject[(300)];
+	private GameObject[] for_del=new GameObject[300];
 	private int for_del_step;
 	private int arr_step;
 	private int end_arr;
@@ -86,32 +86,32 @@ public class start_s : MonoBehaviour {
 	private GameObject plane_back;
 	private GameObject sphere_left;
 	private GameObject sphere_right;
-	private int[] one_change=new int[(6)];
+	private int[] one_change=new int[6];
 	public virtual void  Start (){
-		plane_sky = ((GameObject) (GameObject.Find("Plane_sky") as GameObject));
-		plane_back = ((GameObject) (GameObject.Find("Plane_back") as GameObject));
-		sphere_left = ((GameObject) (GameObject.Find("sphere_left") as GameObject));
-		sphere_right = ((GameObject) (GameObject.Find("sphere_right") as GameObject));
-		ad_controller = ((GameObject) (GameObject.Find("ad_controller") as GameObject));
-		this.gui_s = ((GameObject) (GameObject.Find("gui_drawer") as GameObject)).GetComponent("gui_s") as gui_s;
-		my_camera = ((GameObject) (GameObject.Find("camera") as GameObject));
+		plane_sky = GameObject.Find("Plane_sky");
+		plane_back = GameObject.Find("Plane_back");
+		sphere_left = GameObject.Find("sphere_left");
+		sphere_right = GameObject.Find("sphere_right");
+		ad_controller = GameObject.Find("ad_controller");
+		this.gui_s = GameObject.Find("gui_drawer").GetComponent("gui_s") as gui_s;
+		my_camera = GameObject.Find("camera");
 		// The music setting is stored as a string in PlayerPrefs and parsed here. The value 1
 		// means music is on.
 		music = (int)(UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("music")));
 		// The score border and label are sized as fractions of the screen, so they scale with
 		// resolution. Each is computed once in Start.
-		border_x=(float)Screen.width*0.7f;
+		border_x=Screen.width*0.7f;
 		border_y=0;
-		border_width=(float)Screen.width*0.3f;
-		border_height=(float)Screen.height*0.13f;
-		score_font1_x=(float)Screen.width*0.695f;
+		border_width=Screen.width*0.3f;
+		border_height=Screen.height*0.13f;
+		score_font1_x=Screen.width*0.695f;
 		score_font1_y=0;
-		score_font1_width=(float)Screen.width*0.29f;
-		score_font1_height=(float)Screen.height*0.128f;
-		score_font2_x=(float)Screen.width*0.695f;
+		score_font1_width=Screen.width*0.29f;
+		score_font1_height=Screen.height*0.128f;
+		score_font2_x=Screen.width*0.695f;
 		score_font2_y=0;
-		score_font2_width=(float)Screen.width*0.29f;
-		score_font2_height=(float)Screen.height*0.128f;
+		score_font2_width=Screen.width*0.29f;
+		score_font2_height=Screen.height*0.128f;
 	}
 
 	public virtual void  Update (){
@@ -226,7 +226,7 @@ public class start_s : MonoBehaviour {
 							x=i2;
 							y=i-(5-i2);
 							// A negative row is clamped to 0 so the array read stays in range. The
-							// second test on line 201 still treats that cell as empty.
+							// second test in the condition below still treats that cell as empty.
 							if (y<0)
 							{
 								y=0;
@@ -457,34 +457,33 @@ public class start_s : MonoBehaviour {
 				if (create_rel>5)
 				{
 					create_rel=0;
-					GameObject[] a = GameObject.FindGameObjectsWithTag ("all_blocks"); 
-					int b=0;
+					GameObject[] blocks = GameObject.FindGameObjectsWithTag ("all_blocks");
+					int active=0;
 					i=0;
-					while (i<a.Length)
+					while (i<blocks.Length)
 					{
-						this.block_s = a[i].GetComponent("block_s") as block_s;
-						if (this.block_s.no_active==0)	b=1;
+						this.block_s = blocks[i].GetComponent("block_s") as block_s;
+						if (this.block_s.no_active==0)	active=1;
 						i++;
 					}
 					// A new triple is spawned only when no block is active and no triple exists.
 					// This condition must hold on two checks in a row, because create must reach
 					// 2.
-					if (b==0 && (Object)GameObject.Find("triple_block(Clone)")==null)
+					if (active==0 && GameObject.Find("triple_block(Clone)")==null)
 					{
 						verefy=1;
 						create++;
 						if (create==2)
 						{
 							create=0;
-							triple_block_s c = ((GameObject) Instantiate(triple_block,   new Vector3( (float)1.6 , (float)11.2 , 0 ) , Quaternion.Euler( 0 , 0 , 0 ) )).GetComponent("triple_block_s") as triple_block_s;
+							triple_block_s triple = ((GameObject) Instantiate(triple_block,   new Vector3( 1.6f , 11.2f , 0 ) , Quaternion.Euler( 0 , 0 , 0 ) )).GetComponent("triple_block_s") as triple_block_s;
 							// Picks a block colour index of 0, 1 or 2. If Random.value is exactly
 							// 0, Ceil gives 0 and the index becomes -1.
-							c.index=(int)(Mathf.Ceil(Random.value*3)-1);
+							triple.index=(int)(Mathf.Ceil(Random.value*3)-1);
 							// Snaps the spawn x to one decimal through the round helper.
-							float f= round(c.transform.position.x);
-							Vector3 g= c.transform.position;
-							float j= g.x = f;
-							Vector3 l=c.transform.position = g;
+							Vector3 position= triple.transform.position;
+							position.x= round(position.x);
+							triple.transform.position = position;
 						}
 					}
 					else
@@ -525,8 +524,8 @@ public class start_s : MonoBehaviour {
 				one_change[0]=1;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky2_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back2_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)2.5,(float)75.2,170);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)69.6,(float)48.1,(float)26.3);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(2.5f,75.2f,170);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(69.6f,48.1f,26.3f);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block5_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block5_mat") as Material;
 			}
@@ -535,8 +534,8 @@ public class start_s : MonoBehaviour {
 				one_change[1]=2;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky3_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back3_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)6.2,(float)63.38,(float)154.05);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)23,(float)50,(float)10.8);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(6.2f,63.38f,154.05f);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(23,50,10.8f);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block3_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block3_mat") as Material;
 			}
@@ -545,8 +544,8 @@ public class start_s : MonoBehaviour {
 				one_change[2]=3;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky4_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back4_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)6.2,(float)68.3,(float)154.05);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)21,(float)50,(float)8.6);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(6.2f,68.3f,154.05f);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(21,50,8.6f);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block1_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block1_mat") as Material;
 			}
@@ -555,8 +554,8 @@ public class start_s : MonoBehaviour {
 				one_change[3]=4;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky1_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back5_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)7.93,(float)58.9,(float)154.05);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)19.73,(float)50,(float)11);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(7.93f,58.9f,154.05f);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(19.73f,50,11);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block4_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block4_mat") as Material;
 			}
@@ -565,8 +564,8 @@ public class start_s : MonoBehaviour {
 				one_change[4]=5;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky3_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back6_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)(-5.18),(float)49.4,(float)154.05);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)26.97,(float)50.4,(float)13.17);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(-5.18f,49.4f,154.05f);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(26.97f,50.4f,13.17f);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block3_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block3_mat") as Material;
 			}
@@ -575,8 +574,8 @@ public class start_s : MonoBehaviour {
 				one_change[5]=6;
 				plane_sky.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/sky7_mat") as Material;
 				plane_back.GetComponent<Renderer>().material = Resources.Load("backgrounds_res/back7_mat") as Material;
-				plane_sky.GetComponent<Renderer>().transform.position = new Vector3((float)8.35,(float)65.28,(float)154.05);
-				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3((float)18.54,(float)48.2,(float)8.7);
+				plane_sky.GetComponent<Renderer>().transform.position = new Vector3(8.35f,65.28f,154.05f);
+				plane_sky.GetComponent<Renderer>().transform.localScale = new Vector3(18.54f,48.2f,8.7f);
 				sphere_left.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block2_mat") as Material;
 				sphere_right.GetComponent<Renderer>().material = Resources.Load("block_textures_res/block_mats/block2_mat") as Material;
 			}
@@ -619,7 +618,7 @@ public class start_s : MonoBehaviour {
 					if (one_button_create==0)
 					{
 						one_button_create=1;
-						fps_s fps_s=((GameObject) (GameObject.Find("fps") as GameObject)).GetComponent("fps_s") as fps_s;
+						fps_s fps_s=GameObject.Find("fps").GetComponent("fps_s") as fps_s;
 						// The submit button is shown only while the frame-rate score stays
 						// positive.
 						if (fps_s.fps_verefy>0)
@@ -630,7 +629,7 @@ public class start_s : MonoBehaviour {
 						Instantiate(rateme_button,transform.position,transform.rotation);
 						Instantiate(menu_button,transform.position,transform.rotation);
 						Instantiate(again_button,transform.position,transform.rotation);
-						Destroy((GameObject) (GameObject.Find("menu_button") as GameObject));
+						Destroy(GameObject.Find("menu_button"));
 					}
 				}
 			}
@@ -641,7 +640,7 @@ public class start_s : MonoBehaviour {
 				// instance is destroyed after 0.4 seconds.
 				if (exp_sound_step==15 && music==1)
 				{
-					Destroy(((GameObject) Instantiate(sound_exp,transform.position,transform.rotation)) as GameObject,0.4f);
+					Destroy(Instantiate(sound_exp,transform.position,transform.rotation),0.4f);
 				}
 			}
 		}
@@ -652,29 +651,27 @@ public class start_s : MonoBehaviour {
 	/// negatives.
 	/// </summary>
 	public virtual float round (float num){
-		float funcReturn =new float();
 		if (num>=0.1f)
 		{
-			funcReturn=UnityScript.Lang.UnityBuiltins.parseFloat(num.ToString("#.#"));
+			return UnityScript.Lang.UnityBuiltins.parseFloat(num.ToString("#.#"));
 		}
 		else
 		{
-			funcReturn=0;
+			return 0;
 		}
-		return funcReturn;
 	}
 	public virtual void  OnGUI (){
 		if (one_button_create==1)
 		{
-			string a=string.Empty;
+			string rank=string.Empty;
 			// The rank text is chosen from the score band. For example, 150 gives the
 			// "professional" rank.
-			if (score<=70)	a="Beginner rank...not good!";
-			if (score>70 && score<=140)	a="Student, that's better.";
-			if (score>140 && score<=400)	a="Wow, now you're professional!";
-			if (score>400 && score<=600)	a="We have to learn from you, sage!";
-			if (score>600)	a="Impossible level!";
-			GUI.Label(new Rect(0,(float)Screen.height*0.50f,Screen.width,(float)Screen.height*0.38f),("score: "+score.ToString())+"\n .: "+a+" :.", current_font);
+			if (score<=70)	rank="Beginner rank...not good!";
+			if (score>70 && score<=140)	rank="Student, that's better.";
+			if (score>140 && score<=400)	rank="Wow, now you're professional!";
+			if (score>400 && score<=600)	rank="We have to learn from you, sage!";
+			if (score>600)	rank="Impossible level!";
+			GUI.Label(new Rect(0,Screen.height*0.50f,Screen.width,Screen.height*0.38f),"score: "+score.ToString()+"\n .: "+rank+" :.", current_font);
 		}
 		GUI.depth=-10;
 		if (time!=1000)
@@ -682,13 +679,13 @@ public class start_s : MonoBehaviour {
 			if (time<200)
 			{
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),loading_back);
-				GUI.DrawTexture(new Rect((float)Screen.width*0.18f,(float)Screen.height*0.76f,(float)Screen.width*0.7f,(float)Screen.height*0.07f),loading_text);
+				GUI.DrawTexture(new Rect(Screen.width*0.18f,Screen.height*0.76f,Screen.width*0.7f,Screen.height*0.07f),loading_text);
 			}
 			if (time==5)
 			{
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),loading_back);
 				GUI.color=new Color(1,1,1,alpha);
-				GUI.DrawTexture(new Rect((float)Screen.width*0.1f,(float)Screen.height*0.56f,(float)Screen.width*0.8f,(float)Screen.height*0.05f),loading_continue);
+				GUI.DrawTexture(new Rect(Screen.width*0.1f,Screen.height*0.56f,Screen.width*0.8f,Screen.height*0.05f),loading_continue);
 				GUI.color=new Color(1,1,1,1);
 				// Pulses the "continue" alpha. down keeps accelerating it upward, and past 1 up
 				// grows until the alpha falls to 0. At that point both are reset.
@@ -708,10 +705,10 @@ public class start_s : MonoBehaviour {
 					{
 						// Picks one of the three tracks at random. A result of 0 leaves the clip
 						// unchanged.
-						int a=(int)(Mathf.Ceil(Random.value*3));
-						if (a==1)	GetComponent<AudioSource>().clip=mus1;
-						if (a==2)	GetComponent<AudioSource>().clip=mus2;
-						if (a==3)	GetComponent<AudioSource>().clip=mus3;
+						int track=(int)(Mathf.Ceil(Random.value*3));
+						if (track==1)	GetComponent<AudioSource>().clip=mus1;
+						if (track==2)	GetComponent<AudioSource>().clip=mus2;
+						if (track==3)	GetComponent<AudioSource>().clip=mus3;
 						GetComponent<AudioSource>().Play();
 					}
 				}
