@@ -158,9 +158,10 @@ public class start_s : MonoBehaviour {
 										i2--;
 										count=0;
 										k=0;
-										for (; k<10; arr_step=0,k++)
+										for (; k<10; k++)
 										{
 											count_arr[k]=null;
+											arr_step=0;
 										}
 									}
 									else
@@ -185,9 +186,10 @@ public class start_s : MonoBehaviour {
 								{
 									count=0;
 									k=0;
-									for (; k<10; arr_step=0,k++)
+									for (; k<10; k++)
 									{
 										count_arr[k]=null;
+										arr_step=0;
 									}
 								}
 								else
@@ -243,9 +245,10 @@ public class start_s : MonoBehaviour {
 										i2++;
 										count=0;
 										k=0;
-										for (; k<10; arr_step=0,k++)
+										for (; k<10; k++)
 										{
 											count_arr[k]=null;
+											arr_step=0;
 										}
 									}
 									else
@@ -266,9 +269,10 @@ public class start_s : MonoBehaviour {
 								{
 									count=0;
 									k=0;
-									for (; k<10; arr_step=0,k++)
+									for (; k<10; k++)
 									{
 										count_arr[k]=null;
+										arr_step=0;
 									}
 								}
 								else
@@ -318,9 +322,10 @@ public class start_s : MonoBehaviour {
 									i2--;
 									count=0;
 									k=0;
-									for (; k<10; arr_step=0,k++)
+									for (; k<10; k++)
 									{
 										count_arr[k]=null;
+										arr_step=0;
 									}
 								}
 								else
@@ -341,9 +346,10 @@ public class start_s : MonoBehaviour {
 							{
 								count=0;
 								k=0;
-								for (; k<10; arr_step=0,k++)
+								for (; k<10; k++)
 								{
 									count_arr[k]=null;
+									arr_step=0;
 								}
 							}
 							else
@@ -393,9 +399,10 @@ public class start_s : MonoBehaviour {
 									i2--;
 									count=0;
 									k=0;
-									for (; k<10; arr_step=0,k++)
+									for (; k<10; k++)
 									{
 										count_arr[k]=null;
+										arr_step=0;
 									}
 								}
 								else
@@ -416,9 +423,10 @@ public class start_s : MonoBehaviour {
 							{
 								count=0;
 								k=0;
-								for (; k<10; arr_step=0,k++)
+								for (; k<10; k++)
 								{
 									count_arr[k]=null;
+									arr_step=0;
 								}
 							}
 							else
@@ -443,11 +451,11 @@ public class start_s : MonoBehaviour {
 				// The explosion sound is played only if at least one set of 3 or more was found.
 				if (for_del_step>=3)	exp_sound_step=1;
 				i=0;
-				// The for-increment sets end=1 on the block just fetched. Each collected block is
-				// therefore marked after the body runs.
-				for (; i<for_del_step; this.block_s.end = 1,i++)
+				// Each collected block is marked, and its block_s scores and clears it.
+				for (; i<for_del_step; i++)
 				{
 					this.block_s = for_del[i].GetComponent("block_s") as block_s;
+					this.block_s.end = 1;
 				}
 			}
 			if (gameplay==1)
