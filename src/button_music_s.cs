@@ -64,13 +64,13 @@ else
 {
             // The stored string is parsed as a float and then cast. A value that is not a number
             // throws a FormatException here.
-            value = ((int)(System.Single.Parse((UnityEngine.PlayerPrefs.GetString("music")))));
+            value = (int)System.Single.Parse(UnityEngine.PlayerPrefs.GetString("music"));
         }
         // Music plays on start only when the saved value is exactly 1. Any other number leaves it
         // silent while value keeps that number.
-        if(System.Single.Parse((UnityEngine.PlayerPrefs.GetString("music")))==1)
+        if(System.Single.Parse(UnityEngine.PlayerPrefs.GetString("music"))==1)
 {
-            GetComponent<AudioSource>().clip = mus1 as AudioClip;
+            GetComponent<AudioSource>().clip = mus1;
             GetComponent<AudioSource>().Play();
         }
     }

@@ -37,7 +37,7 @@ public class submit_button_s : MonoBehaviour
     {
         // Awake runs before any Start, so start_s is found even if its own Start has not run yet;
         // a missing "start" object throws here.
-        this.start_s = ((start_s)(UnityEngine.GameObject.Find("start").GetComponent("start_s")));
+        this.start_s = (start_s)UnityEngine.GameObject.Find("start").GetComponent("start_s");
     }
     public virtual void Start()
     {
@@ -65,7 +65,7 @@ public class submit_button_s : MonoBehaviour
         }
         // Destroys this object when more than one object is tagged "ad_contr" in the scene, so
         // only one survives a scene reload.
-        if(UnityScript.Lang.Extensions.get_length(UnityEngine.GameObject.FindGameObjectsWithTag("ad_contr"))>1)
+        if(UnityEngine.GameObject.FindGameObjectsWithTag("ad_contr").Length>1)
 {
             UnityEngine.Object.Destroy(gameObject);
         }

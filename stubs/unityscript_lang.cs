@@ -1,5 +1,4 @@
 // Stand-in for the UnityScript runtime library (UnityScript.Lang) that the converted scripts call.
-using System;
 using System.Globalization;
 
 namespace UnityScript.Lang
@@ -8,10 +7,5 @@ namespace UnityScript.Lang
     {
         public static float parseFloat(string value) =>
             float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN;
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(Array array) => array.Length;
     }
 }
