@@ -14,8 +14,8 @@ public class gui_s : MonoBehaviour {
 	public virtual void  Start (){
 		// Three buttons across the bottom tenth of the screen, a third of its width each.
 		width=(float)Screen.width/3;
-		height=(float)Screen.height*0.1f;
-		y=(float)Screen.height-height;
+		height=Screen.height*0.1f;
+		y=Screen.height-height;
 	}
 
 	public virtual void  Update (){

@@ -14,7 +14,7 @@ public class triple_block_s : MonoBehaviour {
 		x=(int)(transform.position.x/0.8f+0.5f);
 		y=(int)(transform.position.y/0.8f+0.5f);
 		// Three blocks stacked upward from its cell, each one colour on from the one below.
-		blocks=new block_s[(3)];
+		blocks=new block_s[3];
 		k=0;
 		for (; k<3; k++)
 		{
