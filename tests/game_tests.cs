@@ -6,7 +6,7 @@ using Xunit;
 public class GameTests : SceneTest
 {
     [Fact]
-    public void J1_background_covers_the_screen()
+    public void Background_covers_the_screen()
     {
         Engine.LoadScene("menu");
         Wait(1);
@@ -14,7 +14,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J2_credits_are_drawn()
+    public void Credits_are_drawn()
     {
         Engine.LoadScene("menu");
         Wait(1);
@@ -22,7 +22,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J3_music_switch_stores_and_toggles_music()
+    public void Music_switch_stores_and_toggles_music()
     {
         Engine.LoadScene("menu");
         Wait(11);
@@ -41,7 +41,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J4_play_loads_scene1_under_the_loading_overlay()
+    public void Play_loads_scene1_under_the_loading_overlay()
     {
         Engine.LoadScene("menu");
         Wait(5);
@@ -51,7 +51,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J5_menu_sets_the_frame_rate()
+    public void Menu_sets_the_frame_rate()
     {
         Engine.LoadScene("menu");
         Wait(1);
@@ -59,7 +59,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J6_loading_screen_gives_way_to_play_on_a_tap()
+    public void Loading_screen_gives_way_to_play_on_a_tap()
     {
         PlayerPrefs.SetString("music", "1");
         Engine.LoadScene("scene1");
@@ -74,7 +74,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J7_triples_spawn_fall_and_land()
+    public void Triples_spawn_fall_and_land()
     {
         var start = Play();
         Wait(13);
@@ -89,7 +89,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J8_buttons_move_and_turn_the_triple()
+    public void Buttons_move_and_turn_the_triple()
     {
         Play();
         Wait(13);
@@ -106,7 +106,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J9_a_run_of_three_is_cleared_and_scored_and_the_block_above_falls()
+    public void A_run_of_three_is_cleared_and_scored_and_the_block_above_falls()
     {
         PlayerPrefs.SetString("music", "1");
         var start = Play();
@@ -124,7 +124,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J10_score_is_drawn_at_the_top_right()
+    public void Score_is_drawn_at_the_top_right()
     {
         Play();
         Wait(1);
@@ -133,7 +133,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J11_speed_up_shortens_the_interval_and_changes_the_scenery()
+    public void Speed_up_shortens_the_interval_and_changes_the_scenery()
     {
         var start = Play();
         start.speed_up = 36;
@@ -153,7 +153,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J12_spheres_turn_and_the_sky_scrolls()
+    public void Spheres_turn_and_the_sky_scrolls()
     {
         Engine.LoadScene("scene1");
         Wait(10);
@@ -162,7 +162,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J13_a_stack_in_the_spawn_row_ends_the_game()
+    public void A_stack_in_the_spawn_row_ends_the_game()
     {
         var start = EndGame();
         Assert.Equal(0, start.gameplay);
@@ -176,7 +176,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J14_frame_rate_check_rises_at_23_fps_and_falls_below()
+    public void Frame_rate_check_rises_at_23_fps_and_falls_below()
     {
         Engine.LoadScene("scene1");
         Wait(20);
@@ -189,7 +189,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void J15_submit_sends_the_score_to_the_leaderboard()
+    public void Submit_sends_the_score_to_the_leaderboard()
     {
         EndGame();
         Wait(1);
