@@ -158,10 +158,10 @@ public class start_s : MonoBehaviour {
 										i2--;
 										count=0;
 										k=0;
+										arr_step=0;
 										for (; k<10; k++)
 										{
 											count_arr[k]=null;
-											arr_step=0;
 										}
 									}
 									else
@@ -186,10 +186,10 @@ public class start_s : MonoBehaviour {
 								{
 									count=0;
 									k=0;
+									arr_step=0;
 									for (; k<10; k++)
 									{
 										count_arr[k]=null;
-										arr_step=0;
 									}
 								}
 								else
@@ -245,10 +245,10 @@ public class start_s : MonoBehaviour {
 										i2++;
 										count=0;
 										k=0;
+										arr_step=0;
 										for (; k<10; k++)
 										{
 											count_arr[k]=null;
-											arr_step=0;
 										}
 									}
 									else
@@ -269,10 +269,10 @@ public class start_s : MonoBehaviour {
 								{
 									count=0;
 									k=0;
+									arr_step=0;
 									for (; k<10; k++)
 									{
 										count_arr[k]=null;
-										arr_step=0;
 									}
 								}
 								else
@@ -322,10 +322,10 @@ public class start_s : MonoBehaviour {
 									i2--;
 									count=0;
 									k=0;
+									arr_step=0;
 									for (; k<10; k++)
 									{
 										count_arr[k]=null;
-										arr_step=0;
 									}
 								}
 								else
@@ -346,10 +346,10 @@ public class start_s : MonoBehaviour {
 							{
 								count=0;
 								k=0;
+								arr_step=0;
 								for (; k<10; k++)
 								{
 									count_arr[k]=null;
-									arr_step=0;
 								}
 							}
 							else
@@ -399,10 +399,10 @@ public class start_s : MonoBehaviour {
 									i2--;
 									count=0;
 									k=0;
+									arr_step=0;
 									for (; k<10; k++)
 									{
 										count_arr[k]=null;
-										arr_step=0;
 									}
 								}
 								else
@@ -423,10 +423,10 @@ public class start_s : MonoBehaviour {
 							{
 								count=0;
 								k=0;
+								arr_step=0;
 								for (; k<10; k++)
 								{
 									count_arr[k]=null;
-									arr_step=0;
 								}
 							}
 							else
